@@ -22,13 +22,6 @@ public class pathgenerator : MonoBehaviour
 
 	void Start () 
 	{
-		// These prefs are written before they are read below, so the branch chosen here follows
-		// these values, not the menu's.
-		PlayerPrefs.SetInt ("desert", 1);
-		PlayerPrefs.SetInt ("snow", 0);
-		PlayerPrefs.SetInt ("hill", 0);
-		PlayerPrefs.SetInt ("sea", 0);
-		PlayerPrefs.SetInt ("random", 0);
 		// All twelve sections start hidden so that only one terrain's three sections are visible
 		// afterwards.
 		sea_1.SetActive (false);

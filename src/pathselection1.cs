@@ -101,6 +101,7 @@ public class pathselection1 : MonoBehaviour
 				levels[indexx].transform.GetChild(0).gameObject.SetActive(false);
 				PlayerPrefs.SetInt ( "TotalEarning" , PlayerPrefs.GetInt ( "TotalEarning" ) - 1000  );
 				iTween.MoveTo(lockDialog,iTween.Hash("y",-6f,"easeType",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.none,"time",1.0f));
+				indexx=-1;
 			}
 			else if(indexx == 3)
 			{
