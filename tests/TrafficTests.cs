@@ -160,12 +160,13 @@ public class TrafficTests : SceneTest
 		PlayerPrefs.SetInt ("Vehicle", 1);
 		PlayerPrefs.SetInt ("counting", 9);
 		PlayerPrefs.SetInt ("closecalls", 9);
-		Transform bus = Scene.SameWay ("bus", 105, 0.5f, Scene.Car (95.5f, 0)).transform;
+		Transform bus = Scene.SameWay ("bus", 106, 0.5f, Scene.Car (95.5f, 0)).transform;
+		Scene.Frames (1);
+		Assert.Equal (0, Pref ("counting"));
+		Assert.Equal (0, Pref ("closecalls"));
+		bus.position = new Vector3 (105, 0, 0.5f);
 		Scene.Frames (3);
 		Assert.Equal (3, Pref ("counting"));
-		Assert.Equal (3, Pref ("closecalls"));
-		bus.position = new Vector3 (106, 0, 0.5f);
-		Scene.Frames (1);
 		Assert.Equal (3, Pref ("closecalls"));
 	}
 }
