@@ -17,10 +17,12 @@ public class TrafficTests : SceneTest
 		Assert.Equal (10.6f, bus.position.z, 4);
 		Assert.Equal (0, Pref ("carcol"));
 
-		bus.position = new Vector3 (95.5f, 0, -31);
-		Scene.Frames (1);
-		Assert.Contains (bus.position.x, SameWayLanes);
-		Assert.InRange (bus.position.z, 400, 799);
+		for (int i = 0; i < 10; i++) {
+			bus.position = new Vector3 (95.5f, 0, -31);
+			Scene.Frames (1);
+			Assert.Contains (bus.position.x, SameWayLanes);
+			Assert.InRange (bus.position.z, 400, 799);
+		}
 
 		bus.position = new Vector3 (95.5f, 0, 1);
 		Scene.Frames (1);
