@@ -37,7 +37,7 @@ static class Program
 		tyre.AddComponent<rotatetyre> ();
 		pathgenerator road = Scene.Road (250);
 		GameObject vehicle = Scene.SameWay ("bus", 95.5f, 100, car).gameObject;
-		Scene.Oncoming (85.605f, 300, car).transform.localRotation = new Quaternion (0, 180, 0, 1f);
+		Scene.Oncoming (85.605f, 300, car).transform.localRotation = Quaternion.Euler (0, 180, 0);
 		Scene.Ball (96, 60);
 
 		float before = vehicle.transform.position.x, after = before;

@@ -135,6 +135,8 @@ public class rayCast : MonoBehaviour
 	/// </summary>
 	IEnumerator delayMovementfirst ()
 	{
+		// Set before the first wait, so that the next frame's Update does not start this move again.
+		PlayerPrefs.SetString ("currentTrafficCar", "lol");
 		yield return Time.deltaTime + 0.1;
 		right [index].SetActive (false);
 		left [index].SetActive (false);
@@ -157,6 +159,7 @@ public class rayCast : MonoBehaviour
 	/// </summary>
 	IEnumerator delayMovementlast ()
 	{
+		PlayerPrefs.SetString ("currentTrafficCar", "lol");
 		yield return Time.deltaTime + 0.1;
 		right [index].SetActive (false);
 		left [index].SetActive (false);
@@ -176,6 +179,7 @@ public class rayCast : MonoBehaviour
 
 	IEnumerator delayMovementright ()
 	{
+		PlayerPrefs.SetString ("currentTrafficCar", "lol");
 		yield return Time.deltaTime + 0.1;
 		right [index].SetActive (false);
 		left [index].SetActive (false);
@@ -193,6 +197,7 @@ public class rayCast : MonoBehaviour
 
 	IEnumerator delayMovementleft ()
 	{
+		PlayerPrefs.SetString ("currentTrafficCar", "lol");
 		yield return Time.deltaTime + 0.1;
 		right [index].SetActive (false);
 		left [index].SetActive (false);
@@ -210,6 +215,7 @@ public class rayCast : MonoBehaviour
 
 	IEnumerator delayMovementrightpos ()
 	{
+		PlayerPrefs.SetString ("currentTrafficCar", "lol");
 		yield return Time.deltaTime + 0.1;
 		right [index].SetActive (false);
 		left [index].SetActive (false);
@@ -227,6 +233,7 @@ public class rayCast : MonoBehaviour
 
 	IEnumerator delayMovementleftpos ()
 	{
+		PlayerPrefs.SetString ("currentTrafficCar", "lol");
 		yield return Time.deltaTime + 0.1;
 		right [index].SetActive (false);
 		left [index].SetActive (false);

@@ -19,10 +19,10 @@ public class traffictranslationopposite : MonoBehaviour
 			int randomselect = Random.Range (1, 5);
 			if (randomselect == 1) {
 				selectedLocation_X = 85.605f;
-				transform.localRotation = new Quaternion (0, 180, 0, 1f);
+				transform.localRotation = Quaternion.Euler (0, 180, 0);
 			} else if (randomselect == 2) {
 				selectedLocation_X = 96.617f;
-				transform.localRotation = new Quaternion (0, 180, 0, 1f);
+				transform.localRotation = Quaternion.Euler (0, 180, 0);
 			} else if (randomselect == 3) {
 				selectedLocation_X = 107.790f;
 				transform.localRotation = new Quaternion (0, 0, 0, 1f);
