@@ -16,7 +16,7 @@ public class pathselection1 : MonoBehaviour
 	/// <summary>
 	/// Terrain waiting for OK in the lock dialog. -1 means none is pending.
 	/// </summary>
-	int indexx=-1;
+	int pendingLevel=-1;
 
 	void Start () 
 	{
@@ -67,13 +67,13 @@ public class pathselection1 : MonoBehaviour
 		// A click acts on mouse release over a collider.
 		if (Physics.Raycast(myRay, out hit) && Input.GetMouseButtonUp(0))
 		{
-			func(hit);
+			selectLevel(hit);
 		}
 	}
 	
 	#region levelselection
 	//level  selection
-	void func(RaycastHit hit)
+	void selectLevel(RaycastHit hit)
 	{
 		if (hit.collider.name == "Back Button") 
 		{
@@ -85,39 +85,39 @@ public class pathselection1 : MonoBehaviour
 		{
 				audio.PlayOneShot(adio);
 
-			if(indexx == 1)
+			if(pendingLevel == 1)
 			{
 				PlayerPrefs.SetInt("desertpath",1);
-				levels[indexx].transform.GetChild(0).gameObject.SetActive(false);
+				levels[pendingLevel].transform.GetChild(0).gameObject.SetActive(false);
 				PlayerPrefs.SetInt ( "TotalEarning" , PlayerPrefs.GetInt ( "TotalEarning" ) - 1000  );
 				iTween.MoveTo(lockDialog,iTween.Hash("y",-6f,"easeType",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.none,"time",1.0f));
-				// Clearing indexx means a second OK click charges nothing.
-				indexx=-1;
+				// Clearing pendingLevel means a second OK click charges nothing.
+				pendingLevel=-1;
 			}
 			
-			else if(indexx == 2)
+			else if(pendingLevel == 2)
 			{
 				PlayerPrefs.SetInt("snowpath",1);
-				levels[indexx].transform.GetChild(0).gameObject.SetActive(false);
+				levels[pendingLevel].transform.GetChild(0).gameObject.SetActive(false);
 				PlayerPrefs.SetInt ( "TotalEarning" , PlayerPrefs.GetInt ( "TotalEarning" ) - 1000  );
 				iTween.MoveTo(lockDialog,iTween.Hash("y",-6f,"easeType",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.none,"time",1.0f));
-				indexx=-1;
+				pendingLevel=-1;
 			}
-			else if(indexx == 3)
+			else if(pendingLevel == 3)
 			{
 				PlayerPrefs.SetInt("seapath",1);
-				levels[indexx].transform.GetChild(0).gameObject.SetActive(false);
+				levels[pendingLevel].transform.GetChild(0).gameObject.SetActive(false);
 				PlayerPrefs.SetInt ( "TotalEarning" , PlayerPrefs.GetInt ( "TotalEarning" ) - 1000  );
 				iTween.MoveTo(lockDialog,iTween.Hash("y",-6f,"easeType",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.none,"time",1.0f));
-				indexx=-1;
+				pendingLevel=-1;
 			}
-			else if(indexx == 4)
+			else if(pendingLevel == 4)
 			{
 				PlayerPrefs.SetInt("randompath",1);
-				levels[indexx].transform.GetChild(0).gameObject.SetActive(false);
+				levels[pendingLevel].transform.GetChild(0).gameObject.SetActive(false);
 				PlayerPrefs.SetInt ( "TotalEarning" , PlayerPrefs.GetInt ( "TotalEarning" ) - 1000  );
 				iTween.MoveTo(lockDialog,iTween.Hash("y",-6f,"easeType",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.none,"time",1.0f));
-				indexx=-1;
+				pendingLevel=-1;
 			}
 
 		}
@@ -144,7 +144,7 @@ public class pathselection1 : MonoBehaviour
 			// leaves 200 after buying.
 			if(PlayerPrefs.GetInt("desertpath")==0 && PlayerPrefs.GetInt ( "TotalEarning" ) >= 1000)
 			{
-				indexx=1;
+				pendingLevel=1;
 
 				iTween.MoveTo(lockDialog,iTween.Hash("y",0f,"easeType",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.none,"time",1.0f));
 			}
@@ -166,7 +166,7 @@ public class pathselection1 : MonoBehaviour
 			audio.PlayOneShot(adio);
 			if(PlayerPrefs.GetInt("snowpath")==0 && PlayerPrefs.GetInt ( "TotalEarning" ) >= 1000)
 			{
-				indexx=2;
+				pendingLevel=2;
 
 				iTween.MoveTo(lockDialog,iTween.Hash("y",0f,"easeType",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.none,"time",1.0f));
 			}
@@ -186,7 +186,7 @@ public class pathselection1 : MonoBehaviour
 			audio.PlayOneShot(adio);
 			if(PlayerPrefs.GetInt("seapath")==0 && PlayerPrefs.GetInt ( "TotalEarning" ) >= 1000)
 			{
-				indexx=3;
+				pendingLevel=3;
 				iTween.MoveTo(lockDialog,iTween.Hash("y",0f,"easeType",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.none,"time",1.0f));
 			}
 			
@@ -205,7 +205,7 @@ public class pathselection1 : MonoBehaviour
 			audio.PlayOneShot(adio);
 			if(PlayerPrefs.GetInt("randompath")==0 && PlayerPrefs.GetInt ( "TotalEarning" ) >= 1000)
 			{
-				indexx=4;
+				pendingLevel=4;
 				iTween.MoveTo(lockDialog,iTween.Hash("y",0f,"easeType",iTween.EaseType.easeInBack,"loopType",iTween.LoopType.none,"time",1.0f));
 			}
 			
