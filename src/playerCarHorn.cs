@@ -27,7 +27,6 @@ public class playerCarHorn : MonoBehaviour
 			RaycastHit hit;
 			if (Physics.Raycast (transform.position, new Vector3 (0, 0, 1), out hit, 150f)) {
 				trucklights.SetActive (true);
-				float distance = hit.distance;
 				Debug.DrawLine (this.transform.position, hit.point);
 				if (hit.collider.tag != "Untagged") {
 					if (hit.distance < 350) {

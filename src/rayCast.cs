@@ -8,7 +8,6 @@ using System.Collections;
 /// </summary>
 public class rayCast : MonoBehaviour
 {
-	private int count;
 	private int index = -1;
 
 	public GameObject[] right;

@@ -20,7 +20,6 @@ public class rayObject : MonoBehaviour
 		if (PlayerPrefs.GetInt ("doray") == 1) {
 			RaycastHit hitRight;
 			if (Physics.Raycast (transform.position, Vector3.right, out hitRight)) {
-				float distance = hitRight.distance;
 				Debug.DrawLine (this.transform.position, hitRight.point);
 				Debug.Log (hitRight.collider.tag);
 				if (hitRight.collider.tag != "Untagged") {
@@ -35,7 +34,6 @@ public class rayObject : MonoBehaviour
 
 			RaycastHit hitLeft;
 			if (Physics.Raycast (transform.position, Vector3.left, out hitLeft)) {
-				float distanceleft = hitLeft.distance;
 				Debug.DrawLine (this.transform.position, hitLeft.point);
 				Debug.Log (hitLeft.collider.tag);
 				if (hitLeft.collider.tag != "Untagged") {
