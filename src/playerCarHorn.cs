@@ -25,7 +25,7 @@ public class playerCarHorn : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("horn") == 1) {
 			RaycastHit hit;
-			if (Physics.Raycast (transform.position, new Vector3 (0, 0, 1), out hit, 150f)) {
+			if (Physics.Raycast (transform.position, Vector3.forward, out hit, 150f)) {
 				trucklights.SetActive (true);
 				Debug.DrawLine (this.transform.position, hit.point);
 				if (hit.collider.tag != "Untagged") {

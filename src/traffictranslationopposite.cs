@@ -25,10 +25,10 @@ public class traffictranslationopposite : MonoBehaviour
 				transform.localRotation = Quaternion.Euler (0, 180, 0);
 			} else if (randomselect == 3) {
 				selectedLocation_X = 107.790f;
-				transform.localRotation = new Quaternion (0, 0, 0, 1f);
+				transform.localRotation = Quaternion.identity;
 			} else if (randomselect == 4) {
 				selectedLocation_X = 119.370f;
-				transform.localRotation = new Quaternion (0, 0, 0, 1f);
+				transform.localRotation = Quaternion.identity;
 			}
 			transform.position = new Vector3 (selectedLocation_X, transform.position.y, GameObject.FindGameObjectWithTag ("car").transform.position.z + Random.Range (500, 800));
 		}

@@ -18,6 +18,8 @@ namespace UnityEngine
 
 		public static Vector3 down { get { return new Vector3 (0, -1, 0); } }
 
+		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
+
 		public float this [int i] { get { return i == 0 ? x : i == 1 ? y : z; } }
 
 		public float magnitude { get { return (float)System.Math.Sqrt (x * x + y * y + z * z); } }

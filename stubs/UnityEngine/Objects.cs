@@ -242,7 +242,7 @@ namespace UnityEngine
 		// A screen point is a world x and y; the ray starts at the camera's z and looks along +z.
 		public Ray ScreenPointToRay (Vector3 position)
 		{
-			return new Ray (new Vector3 (position.x, position.y, transform.position.z), new Vector3 (0, 0, 1));
+			return new Ray (new Vector3 (position.x, position.y, transform.position.z), Vector3.forward);
 		}
 	}
 }
